@@ -1,0 +1,87 @@
+/*
+ * Requests facet counts from the archive for a query. Each call builds a FacetsApi with the
+ * current token over the shared ApiClient. It reads archive, limit, offset, sort and query from
+ * the given collection, with defaults of archive mb, limit 10 and offset 0.
+ */
+using System.Collections.Specialized;
+using BrameNex.Mediebank.Api;
+using BrameNex.Mediebank.Client;
+using BrameNex.Mediebank.Model;
+using QuaviMex.AdaptiveImages.JalmeNia.CMS12.Authentication;
+
+namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12;
+
+public class MediebankFacetHttpClient : IMediebankFacetHttpClient
+{
+	private readonly IAccessTokenManager _accesstokenManager;
+
+	private readonly ApiClient _apiClient;
+
+	public MediebankFacetHttpClient(ApiClient apiClient, IAccessTokenManager accessTokenManager)
+	{
+		_apiClient = apiClient;
+		_accesstokenManager = accessTokenManager;
+	}
+
+	public ApiResponse<SuccessFacets> GetFacets(NameValueCollection parameters)
+	{
+		FacetsApi facetClient = GetFacetClient();
+		var (archive, limit, offset, sort, query) = ExtractParameters(parameters);
+		ApiResponse<SuccessFacets> result = facetClient.MediaV1ArchiveFacetsGetWithHttpInfo(archive, limit, offset, sort, query);
+		return result;
+	}
+
+	private (string archive, int limit, int offset, string sort, string query) ExtractParameters(NameValueCollection parameters)
+	{
+		int limit = 10;
+		int offset = 0;
+		string sort = null;
+		string query = null;
+		string archive = "mb";
+		// Unknown or differently cased keys are ignored, and an unparsable limit or offset keeps
+		// its default. Sort stays null when absent, and no default order is applied.
+		if (parameters.HasKeys())
+		{
+			foreach (string allKey in parameters.AllKeys)
+			{
+				switch (allKey)
+				{
+				case "archive":
+					archive = parameters.Get("archive");
+					break;
+				case "limit":
+					if (int.TryParse(parameters.Get("limit"), out var result2))
+					{
+						limit = result2;
+					}
+					break;
+				case "offset":
+					if (int.TryParse(parameters.Get("offset"), out var result))
+					{
+						offset = result;
+					}
+					break;
+				case "sort":
+					sort = parameters.Get("sort");
+					break;
+				case "query":
+					query = parameters.Get("query");
+					break;
+				}
+			}
+		}
+		return (archive: archive, limit: limit, offset: offset, sort: sort, query: query);
+	}
+
+	private FacetsApi GetFacetClient()
+	{
+		// Errors from the token manager propagate as thrown, without logging or wrapping.
+		Configuration configuration = new Configuration
+		{
+			AccessToken = _accesstokenManager.GetAccessToken()
+		};
+		FacetsApi facetsApi = new FacetsApi(configuration);
+		facetsApi.AsynchronousClient = _apiClient;
+		return facetsApi;
+	}
+}
