@@ -36,6 +36,11 @@ namespace BrameNex.Mediebank.Client
     /// </summary>
     public class ApiClient : ISynchronousClient, IAsynchronousClient
     {
+        /// <summary>
+        /// Clients built from a base path share one HttpClient; the path is kept by each client.
+        /// </summary>
+        private static readonly HttpClient SharedHttpClient = new HttpClient();
+
         private readonly HttpClient _httpClient;
         private readonly string _basePath;
 
@@ -43,7 +48,7 @@ namespace BrameNex.Mediebank.Client
         {
         }
 
-        public ApiClient(string basePath) : this(new HttpClient(), basePath)
+        public ApiClient(string basePath) : this(SharedHttpClient, basePath)
         {
         }
 
