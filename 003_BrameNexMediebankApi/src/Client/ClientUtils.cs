@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Globalization;
 using System.Linq;
+using Newtonsoft.Json;
 
 namespace BrameNex.Mediebank.Client
 {
@@ -31,7 +32,7 @@ namespace BrameNex.Mediebank.Client
 
         /// <summary>
         /// A value as the API reads it: dates in ISO 8601, booleans in lower case, collections
-        /// joined by commas, numbers in the invariant culture.
+        /// joined by commas, numbers in the invariant culture, models such as EditMedia as JSON.
         /// </summary>
         public static string ParameterToString(object obj)
         {
@@ -42,7 +43,8 @@ namespace BrameNex.Mediebank.Client
                 case bool boolean: return boolean ? "true" : "false";
                 case string text: return text;
                 case ICollection collection: return string.Join(",", collection.Cast<object>().Select(ParameterToString));
-                default: return Convert.ToString(obj, CultureInfo.InvariantCulture);
+                case IConvertible convertible: return convertible.ToString(CultureInfo.InvariantCulture);
+                default: return obj == null ? null : JsonConvert.SerializeObject(obj);
             }
         }
 
