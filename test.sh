@@ -9,3 +9,4 @@ SERVER=$!
 trap 'kill $SERVER 2>/dev/null || true' EXIT
 for i in $(seq 60); do curl -s -o /dev/null "${MEDIEBANK_URL}media/v1/x/" && break; sleep 1; done
 dotnet test --no-build 003_BrameNexMediebankApi/tests
+dotnet test --no-build 001_QuaviMexAdaptiveImagesJalmeNiaCM/tests

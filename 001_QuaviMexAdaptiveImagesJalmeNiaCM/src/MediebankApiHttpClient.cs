@@ -162,6 +162,7 @@ public class MediebankApiHttpClient : IMediebankApiHttpClient
 			// The shared ApiClient is reused as the transport, and only the configuration with its
 			// token is new for each call.
 			mediaApi.AsynchronousClient = _apiClient;
+			mediaApi.Client = _apiClient;
 			return mediaApi;
 		}
 		catch (Exception ex)

@@ -82,6 +82,7 @@ public class MediebankFacetHttpClient : IMediebankFacetHttpClient
 		};
 		FacetsApi facetsApi = new FacetsApi(configuration);
 		facetsApi.AsynchronousClient = _apiClient;
+		facetsApi.Client = _apiClient;
 		return facetsApi;
 	}
 }

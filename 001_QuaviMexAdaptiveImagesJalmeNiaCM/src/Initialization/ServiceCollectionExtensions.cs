@@ -44,13 +44,13 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12.Initialization
                 services.AddSingleton(mediebankOptions);
                 services.AddHttpClient<BrameNex.Mediebank.Client.IAsynchronousClient>(ConfigureClient);
                 services.AddHttpClient<BrameNex.Mediebank.Client.ISynchronousClient>(ConfigureClient);
-                services.AddSingleton<BrameNex.Mediebank.Client.ApiClient>();
+                services.AddHttpClient<BrameNex.Mediebank.Client.ApiClient>(ConfigureClient);
                 services.AddSingleton<ICredentialsService, CredentialsService>();
                 // A singleton token cache keeps tokens across the transient services that request
                 // them.
                 services.AddSingleton<IAccessTokenCache, AccessTokenCache>();
                 services.AddSingleton<IAccessTokenManager,AccessTokenManager>();
-                services.AddSingleton<IAuthHttpClientFactory, AuthHttpClientFactory>();
+                services.AddSingleton<Http.IAuthHttpClientFactory, Http.AuthHttpClientFactory>();
                 services.AddSingleton<IDateTimeProvider, DateTimeProvider>();
                 services.AddTransient<IMediebankApiHttpClient, MediebankApiHttpClient>();
                 services.AddTransient<IMediebankFacetHttpClient, MediebankFacetHttpClient>();
