@@ -10,3 +10,5 @@ trap 'kill $SERVER 2>/dev/null || true' EXIT
 for i in $(seq 60); do curl -s -o /dev/null "${MEDIEBANK_URL}media/v1/x/" && break; sleep 1; done
 dotnet test --no-build 003_BrameNexMediebankApi/tests
 dotnet test --no-build 001_QuaviMexAdaptiveImagesJalmeNiaCM/tests
+mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
+  002_QuaviMexAdaptiveImagesJalmeNiaCM/tests/bin/Debug/net48/QuaviMex.AdaptiveImages.JalmeNia.CMS11.Tests.dll

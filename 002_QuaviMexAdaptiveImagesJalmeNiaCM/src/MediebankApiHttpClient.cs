@@ -147,7 +147,8 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11
 
 				var apiClient = new MediaApi(config)
 				{
-					AsynchronousClient = _apiClient
+					AsynchronousClient = _apiClient,
+					Client = _apiClient
 				};
 
 				return apiClient;

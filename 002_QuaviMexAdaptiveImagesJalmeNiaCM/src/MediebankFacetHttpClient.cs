@@ -85,7 +85,8 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11 {
 
 			var apiClient = new FacetsApi(config)
 			{
-				AsynchronousClient = _apiClient
+				AsynchronousClient = _apiClient,
+				Client = _apiClient
 			};
 
 			return apiClient;

@@ -1,8 +1,7 @@
 // Stand-in for the Adaptive Images add-on's provider types (AdaptiveImages.Providers): the
-// provider contract, its options and assets, and the factory that holds registered providers.
+// provider contract and its flags; the options, assets and factory are in AdaptiveImages.Shared.cs.
 // Not the real product.
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -13,66 +12,6 @@ namespace AdaptiveImages.Providers
 
     [Flags]
     public enum ImageProviderMetaDataProperty { None = 0 }
-
-    public interface IImageProviderOption
-    {
-        string Id { get; }
-        string DisplayName { get; }
-        ImageProviderOptionCapability Capabilities { get; }
-        int SearchResultPageSize { get; }
-        IList<IImageProviderOption> Children { get; }
-    }
-
-    public class ImageProviderOption : IImageProviderOption
-    {
-        public string Id { get; set; }
-        public string DisplayName { get; set; }
-        public ImageProviderOptionCapability Capabilities { get; set; }
-        public int SearchResultPageSize { get; set; }
-        public IList<IImageProviderOption> Children { get; set; }
-    }
-
-    public interface IImageProviderAsset
-    {
-        string Id { get; }
-        string Provider { get; }
-        string Name { get; }
-        string Filename { get; }
-        string Description { get; }
-        string Copyright { get; }
-        string Thumbnail { get; }
-        IEnumerable<string> Keywords { get; }
-        int Width { get; }
-        int Height { get; }
-        long Filesize { get; }
-    }
-
-    public class ImageProviderAsset : IImageProviderAsset
-    {
-        public string Id { get; set; }
-        public string Provider { get; set; }
-        public string Name { get; set; }
-        public string Filename { get; set; }
-        public string Description { get; set; }
-        public string Copyright { get; set; }
-        public string Thumbnail { get; set; }
-        public IEnumerable<string> Keywords { get; set; }
-        public int Width { get; set; }
-        public int Height { get; set; }
-        public long Filesize { get; set; }
-    }
-
-    public interface IImageProviderAssetData
-    {
-        string MimeType { get; }
-        byte[] Bytes { get; }
-    }
-
-    public class ImageProviderAssetData : IImageProviderAssetData
-    {
-        public string MimeType { get; set; }
-        public byte[] Bytes { get; set; }
-    }
 
     public interface IImageProvider
     {
@@ -91,19 +30,5 @@ namespace AdaptiveImages.Providers
         Task<IList<IImageProviderAsset>> SearchAsync(string criteria, IEnumerable<IImageProviderOption> options = null, int? searchResultPage = null);
         Task<IImageProviderAsset> UploadAsync(IImageProviderAsset metadata, IImageProviderAssetData payload, IEnumerable<IImageProviderOption> options = null);
         Task<IImageProviderAsset> UpdateAsync(IImageProviderAsset metadata, IEnumerable<IImageProviderOption> options = null);
-    }
-
-    /// <summary>The add-on's registry of providers by name.</summary>
-    public class ImageProviderFactory
-    {
-        public static ImageProviderFactory Instance { get; } = new ImageProviderFactory();
-
-        private readonly ConcurrentDictionary<string, IImageProvider> _providers = new ConcurrentDictionary<string, IImageProvider>();
-
-        public void Register(IImageProvider provider) => _providers[provider.Name] = provider;
-
-        public void Remove(string name) => _providers.TryRemove(name, out _);
-
-        public IImageProvider Resolve(string name) => name != null && _providers.TryGetValue(name, out var provider) ? provider : null;
     }
 }

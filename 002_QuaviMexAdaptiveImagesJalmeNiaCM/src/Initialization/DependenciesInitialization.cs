@@ -1,8 +1,8 @@
 /*
  * Registers the bank's client services in the CMS container, but only when the app setting
  * mediebank.Enabled parses as true. The constructor reads the flag once. ConfigureContainer then
- * builds MediebankOptions from the client id and secret settings and registers the authentication
- * services and API clients as singletons. It also adds factory registrations that create
+ * builds MediebankOptions from the client id, secret and address settings and registers the
+ * authentication services and API clients as singletons. It also adds factory registrations that create
  * HttpClient instances from the options' base address. Initialize and Uninitialize do nothing.
  */
 using EPiServer.Framework.Initialization;
@@ -48,6 +48,8 @@ internal class DependenciesInitialization : IConfigurableModule, IInitializableM
             ClientSecret = ConfigurationManager.AppSettings.Get("mediebank.ClientSecret"),
             DropDownOption = "orientation",
         };
+        mediebankOptions.BaseAddress = ConfigurationManager.AppSettings.Get("mediebank.BaseAddress") ?? mediebankOptions.BaseAddress;
+        mediebankOptions.AuthorizationUrl = ConfigurationManager.AppSettings.Get("mediebank.AuthorizationUrl") ?? mediebankOptions.AuthorizationUrl;
 
         // Startup fails with an exception when either credential setting is absent; an empty value
         // passes this check.
@@ -57,7 +59,7 @@ internal class DependenciesInitialization : IConfigurableModule, IInitializableM
         }
         context.Services.AddSingleton(mediebankOptions);
 
-        context.Services.AddSingleton<ICredentialsService, CredentialsService>()
+        context.Services.AddSingleton<Authentication.ICredentialsService, Authentication.CredentialsService>()
             .AddSingleton<IAccessTokenManager, AccessTokenManager>()
             .AddSingleton<IAuthHttpClientFactory, AuthHttpClientFactory>()
             .AddSingleton<IDateTimeProvider, DateTimeProvider>();
