@@ -1,7 +1,7 @@
 // Stand-in for the CMS 11 Adaptive Images add-on (TedGustaf.Episerver.AdaptiveImages): image
 // models, render settings, the URL builder contract and the add-on's own builder, the provider
-// contract, and the add-on's modules that register its builder. Options, assets and the provider
-// factory are in ../Cms12/AdaptiveImages.Shared.cs. Not the real product.
+// flags, and the add-on's modules that register its builder. The provider contract, options,
+// assets and the provider factory are in ../Cms12/AdaptiveImages.Shared.cs. Not the real product.
 using System;
 using System.Collections.Generic;
 using EPiServer.Framework;
@@ -123,19 +123,6 @@ namespace TedGustaf.Episerver.AdaptiveImages.Providers
 
     [Flags]
     public enum ImageProviderMetaDataProperty { None = 0, Description = 1, Filename = 2, Filesize = 4, Copyright = 8, Thumbnail = 16 }
-
-    public interface IImageProvider
-    {
-        string Name { get; }
-        string DisplayName { get; }
-        ImageProviderMetaDataProperty MetadataProperties { get; }
-        IList<IImageProviderOption> Options { get; }
-        IImageProviderAssetData Download(string id);
-        IImageProviderAsset Get(string id);
-        IEnumerable<IImageProviderAsset> Search(string criteria, IEnumerable<IImageProviderOption> options = null, int? searchResultPage = null);
-        IImageProviderAsset Update(IImageProviderAsset metadata, IEnumerable<IImageProviderOption> options = null);
-        IImageProviderAsset Upload(IImageProviderAsset metadata, IImageProviderAssetData payload, IEnumerable<IImageProviderOption> options = null);
-    }
 }
 
 namespace TedGustaf.Episerver.AdaptiveImages.Filters

@@ -1,5 +1,5 @@
-// Stand-in for the Adaptive Images add-on's provider options, assets and the factory that holds
-// registered providers, shared by the CMS 12 add-on (AdaptiveImages.Providers) and the CMS 11 one
+// Stand-in for the Adaptive Images add-on's provider contract, options, assets and the factory that
+// holds registered providers, shared by the CMS 12 add-on (AdaptiveImages.Providers) and the CMS 11 one
 // (TedGustaf.Episerver.AdaptiveImages.Providers, built with CMS11 defined). Not the real product.
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -68,6 +68,19 @@ namespace AdaptiveImages.Providers
     {
         public string MimeType { get; set; }
         public byte[] Bytes { get; set; }
+    }
+
+    public partial interface IImageProvider
+    {
+        string Name { get; }
+        string DisplayName { get; }
+        ImageProviderMetaDataProperty MetadataProperties { get; }
+        IList<IImageProviderOption> Options { get; }
+        IImageProviderAssetData Download(string id);
+        IImageProviderAsset Get(string id);
+        IEnumerable<IImageProviderAsset> Search(string criteria, IEnumerable<IImageProviderOption> options = null, int? searchResultPage = null);
+        IImageProviderAsset Update(IImageProviderAsset metadata, IEnumerable<IImageProviderOption> options = null);
+        IImageProviderAsset Upload(IImageProviderAsset metadata, IImageProviderAssetData payload, IEnumerable<IImageProviderOption> options = null);
     }
 
     /// <summary>The add-on's registry of providers by name.</summary>

@@ -1,5 +1,6 @@
 // Stand-in for the Adaptive Images add-on's provider types (AdaptiveImages.Providers): the
-// provider contract and its flags; the options, assets and factory are in AdaptiveImages.Shared.cs.
+// provider flags and async members; the rest of the contract, the options, assets and factory are
+// in AdaptiveImages.Shared.cs.
 // Not the real product.
 using System;
 using System.Collections.Generic;
@@ -13,17 +14,9 @@ namespace AdaptiveImages.Providers
     [Flags]
     public enum ImageProviderMetaDataProperty { None = 0 }
 
-    public interface IImageProvider
+    /// <summary>The CMS 12 add-on's async members; the rest is in AdaptiveImages.Shared.cs.</summary>
+    public partial interface IImageProvider
     {
-        string Name { get; }
-        string DisplayName { get; }
-        ImageProviderMetaDataProperty MetadataProperties { get; }
-        IList<IImageProviderOption> Options { get; }
-        IImageProviderAssetData Download(string id);
-        IImageProviderAsset Get(string id);
-        IEnumerable<IImageProviderAsset> Search(string criteria, IEnumerable<IImageProviderOption> options = null, int? searchResultPage = null);
-        IImageProviderAsset Update(IImageProviderAsset metadata, IEnumerable<IImageProviderOption> options = null);
-        IImageProviderAsset Upload(IImageProviderAsset metadata, IImageProviderAssetData payload, IEnumerable<IImageProviderOption> options = null);
         Task<IImageProviderAsset> GetAsync(string id);
         Task<IImageProviderAssetData> DownloadAsync(string id);
         Task<string> GetUrlAsync(string id);
