@@ -189,8 +189,7 @@ class Item(JsonObject node, string fileName, byte[] bytes)
 
     public JsonObject ToJson(HttpRequest request)
     {
-        var json = JsonNode.Parse(node.ToJsonString()).AsObject();
-        json.Remove("file");
+        var json = node.DeepClone().AsObject();
         json["file"] = new JsonObject
         {
             ["originalFilename"] = fileName,

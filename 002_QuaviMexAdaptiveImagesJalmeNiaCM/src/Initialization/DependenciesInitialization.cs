@@ -2,8 +2,8 @@
  * Registers the bank's client services in the CMS container, but only when the app setting
  * mediebank.Enabled parses as true. The constructor reads the flag once. ConfigureContainer then
  * builds MediebankOptions from the client id, secret and address settings and registers the
- * authentication services and API clients as singletons. It also adds factory registrations that create
- * HttpClient instances from the options' base address. Initialize and Uninitialize do nothing.
+ * authentication services and API clients as singletons. It also adds factory registrations that
+ * create HttpClient instances from the options' base address. Initialize and Uninitialize do nothing.
  */
 using EPiServer.Framework.Initialization;
 using EPiServer.Logging;
