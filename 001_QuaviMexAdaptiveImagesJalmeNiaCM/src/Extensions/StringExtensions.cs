@@ -24,6 +24,12 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12.Extensions
                 return String.Empty;
             };
 
+            // An absolute URL of another scheme than http or https gives no link.
+            if (Uri.TryCreate(url, UriKind.Absolute, out var uri) && uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps)
+            {
+                return String.Empty;
+            }
+
             if (String.IsNullOrWhiteSpace(title))
             {
                 title = url;
