@@ -63,18 +63,18 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11.Initialization
             context.Services.AddSingleton<IAuthHttpClientFactory, AuthHttpClientFactory>();
             context.Services.AddSingleton<IDateTimeProvider, DateTimeProvider>();
 
-            // Each factory builds its own HttpClient and casts it to the client interface; the
-            // cast throws InvalidCastException if HttpClient does not implement that interface.
+            // Each factory builds its own HttpClient and wraps it in an ApiClient, which
+            // implements the client interface.
             context.Services.AddSingleton<IAsynchronousClient>((conf) =>
             {
                 var httpClient = ConfigureHttpClient();
-                return (IAsynchronousClient)httpClient;
+                return new ApiClient(httpClient);
             });
 
             context.Services.AddSingleton<ISynchronousClient>((conf) =>
             {
                 var httpClient = ConfigureHttpClient();
-                return (ISynchronousClient)httpClient;
+                return new ApiClient(httpClient);
             });
 
             context.Services.AddSingleton<ApiClient,ApiClient>();

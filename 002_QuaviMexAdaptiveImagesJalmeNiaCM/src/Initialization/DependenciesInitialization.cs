@@ -66,8 +66,8 @@ internal class DependenciesInitialization : IConfigurableModule, IInitializableM
 
         // These factories run when the service is first resolved, not while the container is being
         // configured.
-        context.Services.AddSingleton<IAsynchronousClient>(conf => (IAsynchronousClient)ConfigureHttpClient());
-        context.Services.AddSingleton<ISynchronousClient>(conf => (ISynchronousClient)ConfigureHttpClient());
+        context.Services.AddSingleton<IAsynchronousClient>(conf => new ApiClient(ConfigureHttpClient()));
+        context.Services.AddSingleton<ISynchronousClient>(conf => new ApiClient(ConfigureHttpClient()));
         context.Services.AddSingleton<ApiClient, ApiClient>();
         context.Services.AddSingleton<IMediebankApiHttpClient, MediebankApiHttpClient>();
         context.Services.AddSingleton<IMediebankFacetHttpClient, MediebankFacetHttpClient>();
