@@ -139,8 +139,8 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11.Cloudflare
             // 12000 is the biggest allowed dimension and will keep the ratio if set
             if (renderSettings.Image.Width > settings.MaxDimension)
             {
-                // The dimension cap runs last and overrides the area result, but the trims
-                // computed above are not recomputed for it.
+                // The dimension cap runs last and overrides the area result; the trims are
+                // recomputed for it below.
                 cloudflareImageSettings.Width = settings.MaxDimension;
                 cloudflareImageSettings.Height = (int)Math.Round(settings.MaxDimension / imageProportions, MidpointRounding.AwayFromZero);
             }
@@ -149,6 +149,12 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11.Cloudflare
             {
                 cloudflareImageSettings.Height = settings.MaxDimension;
                 cloudflareImageSettings.Width = (int)Math.Round(settings.MaxDimension * imageProportions, MidpointRounding.AwayFromZero);
+            }
+
+            // The trimming is adjusted again to the size that the dimension cap gave.
+            if (renderSettings.Image.Width > settings.MaxDimension || renderSettings.Image.Height > settings.MaxDimension)
+            {
+                AdjustCropSettings(cloudflareImageSettings, renderSettings);
             }
 
             return cloudflareImageSettings;

@@ -138,6 +138,12 @@ internal class CloudflareOriginalImageSettings
             result.Width = (int)Math.Round(settings.MaxDimension * proportions, MidpointRounding.AwayFromZero);
         }
 
+        // The crop is worked out again for the size that the side limit gave.
+        if (renderSettings.Image.Width > settings.MaxDimension || renderSettings.Image.Height > settings.MaxDimension)
+        {
+            AdjustCropSettings(result, renderSettings);
+        }
+
         return result;
     }
 
