@@ -67,7 +67,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12
                 var image = _apiClient.DownloadImage(apiParameters);
                 if (image.StatusCode != HttpStatusCode.OK)
                 {
-                    _logger.Error("Error downloading image http status: '{}', message: {}, content: {}", image.StatusCode, image.ErrorText, image.Content);
+                    _logger.Error("Error downloading image http status: '{0}', message: {1}, content: {2}", image.StatusCode, image.ErrorText, image.Content);
                     throw new QuaviMexMediebankException("Could not download image");
                 }
 
@@ -75,7 +75,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12
                 // without fetching metadata.
                 if (image.Content == null)
                 {
-                    _logger.Warning("No file could be downloaded for image id {} ", imageId);
+                    _logger.Warning("No file could be downloaded for image id {0} ", imageId);
                     return null;
                 }                
                     // The file name and MIME type are taken from a separate metadata request for
@@ -89,7 +89,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12
                         FileName = metadata.Data.File.OriginalFilename,
                         MimeType = metadata.Data.File.MimeType
                     };
-                    _logger.Debug("Downloaded image id {} with filename {} and mimetype {}", result.Id, result.FileName, result.MimeType);
+                    _logger.Debug("Downloaded image id {0} with filename {1} and mimetype {2}", result.Id, result.FileName, result.MimeType);
                     return result;            
             }
             catch (Exception e)
@@ -123,11 +123,11 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12
                 var metadata = _apiClient.GetMetadata(apiParameters.Id, apiParameters.Archive);
                 if (metadata.StatusCode != HttpStatusCode.OK)
                 {
-                    _logger.Error("Error getting image metadata status: '{}', message: {}, content: {}", metadata.StatusCode, metadata.ErrorText, metadata.Content);
+                    _logger.Error("Error getting image metadata status: '{0}', message: {1}, content: {2}", metadata.StatusCode, metadata.ErrorText, metadata.Content);
                     throw new QuaviMexMediebankException("Could not get metadata");
                 }
 
-                _logger.Debug("Got metadata for image id {} ",imageId);
+                _logger.Debug("Got metadata for image id {0} ",imageId);
                 return metadata.Data;
         }
             catch (ApiException ex)
@@ -197,12 +197,12 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12
             var parameters = GetListImagesParameters(pageNumber, pageSize, searchText, category, albums,
                 archive, orientation);
 
-            _logger.Debug("search parameters {}", parameters);
+            _logger.Debug("search parameters {0}", parameters);
             var meduaData = _apiClient.GetMedia(parameters);
             _logger.Debug("status" + meduaData.StatusCode.ToString());
             if (meduaData.StatusCode != HttpStatusCode.OK)
             {
-                _logger.Error("Error getting images status:{} error: {}", meduaData.StatusCode, meduaData.ErrorText);
+                _logger.Error("Error getting images status:{0} error: {1}", meduaData.StatusCode, meduaData.ErrorText);
                 throw new QuaviMexMediebankException("Error getting images");
             }
             IList<BrameNex.Mediebank.Model.Media> provider = meduaData.Data.Data;
@@ -211,7 +211,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12
                 TotalCount = meduaData.Data.Page.Count,
                 Media = provider.ToArray()
             };
-            _logger.Debug("Got {} images", provider.Count);
+            _logger.Debug("Got {0} images", provider.Count);
             return result;
         }
 

@@ -52,7 +52,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11 {
 				var response = _apiClient.DownloadImage(image);
 				if (response.StatusCode != HttpStatusCode.OK)
 				{
-					_logger.Error("Error downloading image http status: '{}', message: {}, content: {}"
+					_logger.Error("Error downloading image http status: '{0}', message: {1}, content: {2}"
 						, response.StatusCode, response.ErrorText, response.Content); ;
 					throw new Exception($"Could not download  image");
 				}
@@ -60,7 +60,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11 {
 				Stream file = response.Content;
 				if (file == null)
 				{
-					_logger.Warning("No file could be downloaded for image id {} ", imageId);
+					_logger.Warning("No file could be downloaded for image id {0} ", imageId);
 					return null;
 				}
 				// A second call fetches metadata, since the download response gives no filename or
@@ -69,7 +69,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11 {
 
 				var bytes = streamToByteArray(file);
 				var returnImage = new Image { Data = bytes, Id = imageId, FileName = metaDataResponse.Data.File.OriginalFilename, MimeType = metaDataResponse.Data.File.MimeType };
-				_logger.Debug("Downloaded image id {} with filename {} and mimetype {}", returnImage.Id,returnImage.FileName, returnImage.MimeType);
+				_logger.Debug("Downloaded image id {0} with filename {1} and mimetype {2}", returnImage.Id,returnImage.FileName, returnImage.MimeType);
 				return returnImage;
 			}
 			catch (Exception ex)
@@ -103,11 +103,11 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11 {
 				ApiResponse<SuccessMedia> response = _apiClient.GetMetadata(image.Id, image.Archive);
 				if (response.StatusCode != HttpStatusCode.OK)
 				{
-					_logger.Error("Error getting image metadata status: '{}', message: {}, content: {}"
+					_logger.Error("Error getting image metadata status: '{0}', message: {1}, content: {2}"
 							, response.StatusCode, response.ErrorText, response.Content);
 					throw new Exception($"Could not get metadata");
 				}
-				_logger.Debug("Got metadata for image id {} ",imageId);
+				_logger.Debug("Got metadata for image id {0} ",imageId);
 				return response.Data;
 			}
 			catch (Exception ex)
@@ -183,13 +183,13 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11 {
 			}
 
 
-			_logger.Debug("search parameters {}", queryParameter);
+			_logger.Debug("search parameters {0}", queryParameter);
 			var response = _apiClient.GetMedia(queryParameter);
 			_logger.Debug("status"+response.StatusCode);
 			// Unlike downloads and metadata, a listing error is thrown to the caller.
 			if (response.StatusCode != HttpStatusCode.OK)
 			{
-				_logger.Error("Error getting images status:{} error: {}", response.StatusCode,response.ErrorText);
+				_logger.Error("Error getting images status:{0} error: {1}", response.StatusCode,response.ErrorText);
 				throw new Exception($"Error getting images");
 			}
 			var media = response.Data.Data;
@@ -197,7 +197,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11 {
 			imageList.TotalCount = response.Data.Page.Count;
 			imageList.Media = media.ToArray();
 
-			_logger.Debug("Got {} images", media.Count);
+			_logger.Debug("Got {0} images", media.Count);
 			return imageList;
 		}
 

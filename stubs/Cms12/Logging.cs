@@ -1,6 +1,8 @@
-// Stand-in for EPiServer.Logging of the CMS 12 and CMS 11 hosts: a logger that writes warnings and
-// errors to standard error and drops trace, debug and information lines. Not the real product.
+// Stand-in for EPiServer.Logging of the CMS 12 and CMS 11 hosts: a logger that fills the message
+// format with its arguments and writes the lines from LogManager.MinimumLevel up (warnings and
+// errors unless a caller lowers it) to standard error. Not the real product.
 using System;
+using System.Globalization;
 
 namespace EPiServer.Logging
 {
@@ -10,7 +12,9 @@ namespace EPiServer.Logging
         void Debug(string message, params object[] args);
         void Information(string message, params object[] args);
         void Warning(string message, params object[] args);
+        void Warning(string message, Exception exception);
         void Error(string message, params object[] args);
+        void Error(string message, Exception exception);
         void Log(Level level, string message, Exception exception);
     }
 
@@ -18,23 +22,27 @@ namespace EPiServer.Logging
 
     public static class LogManager
     {
+        public static Level MinimumLevel { get; set; } = Level.Warning;
+
         public static ILogger GetLogger(Type type = null) => new ConsoleLogger();
 
         private class ConsoleLogger : ILogger
         {
-            public void Trace(string message, params object[] args) { }
-            public void Debug(string message, params object[] args) { }
-            public void Information(string message, params object[] args) { }
-            public void Warning(string message, params object[] args) => Write("WARN", message, args);
-            public void Error(string message, params object[] args) => Write("ERROR", message, args);
+            public void Trace(string message, params object[] args) => Write(Level.Trace, message, args);
+            public void Debug(string message, params object[] args) => Write(Level.Debug, message, args);
+            public void Information(string message, params object[] args) => Write(Level.Information, message, args);
+            public void Warning(string message, params object[] args) => Write(Level.Warning, message, args);
+            public void Warning(string message, Exception exception) => Log(Level.Warning, message, exception);
+            public void Error(string message, params object[] args) => Write(Level.Error, message, args);
+            public void Error(string message, Exception exception) => Log(Level.Error, message, exception);
             public void Log(Level level, string message, Exception exception)
             {
-                if (level >= Level.Warning) Write(level.ToString().ToUpperInvariant(), message, new object[] { exception });
+                if (level >= MinimumLevel) Console.Error.WriteLine(level.ToString().ToUpperInvariant() + ": " + message + (exception != null ? " " + exception : ""));
             }
 
-            private static void Write(string level, string message, object[] args)
+            private void Write(Level level, string message, object[] args)
             {
-                Console.Error.WriteLine(level + ": " + message + (args.Length > 0 ? " " + string.Join(" ", args) : ""));
+                if (level >= MinimumLevel) Log(level, args.Length > 0 ? string.Format(CultureInfo.InvariantCulture, message, args) : message, null);
             }
         }
     }
