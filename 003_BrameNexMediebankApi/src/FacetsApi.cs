@@ -170,7 +170,7 @@ namespace BrameNex.Mediebank.Api
         {
             // Only the deserialized body is returned; status code and headers are dropped. Use the
             // WithHttpInfo variant when those are needed.
-            ApiResponse<SuccessFacets> localVarResponse = MediaV1ArchiveFacetsGetWithHttpInfo(archive, limit, offset, sort, query, city, country, creator, keywords, collections, albums, categories, jobId, orientation);
+            ApiResponse<SuccessFacets> localVarResponse = MediaV1ArchiveFacetsGetWithHttpInfo(archive, limit, offset, sort, query, city, country, creator, keywords, collections, albums, categories, jobId, orientation, operationIndex);
             return localVarResponse.Data;
         }
 

@@ -152,7 +152,7 @@ namespace BrameNex.Mediebank.Api
         {
             // Returns only the body. Use the WithHttpInfo variant when status code or headers are
             // needed.
-            ApiResponse<string> localVarResponse = MediaV1ArchiveDownloadGetWithHttpInfo(archive, ids);
+            ApiResponse<string> localVarResponse = MediaV1ArchiveDownloadGetWithHttpInfo(archive, ids, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -341,7 +341,7 @@ namespace BrameNex.Mediebank.Api
         public System.IO.Stream MediaV1ArchiveDownloadIdGet(string archive, string id, int? rotate = default(int?), int? scaleH = default(int?), int? scaleW = default(int?), int? cropX = default(int?), int? cropY = default(int?), int? cropH = default(int?), int? cropW = default(int?), int operationIndex = 0)
         {
             // Returns the body stream. The caller owns it and should dispose it after reading.
-            ApiResponse<System.IO.Stream> localVarResponse = MediaV1ArchiveDownloadIdGetWithHttpInfo(archive, id, rotate, scaleH, scaleW, cropX, cropY, cropH, cropW);
+            ApiResponse<System.IO.Stream> localVarResponse = MediaV1ArchiveDownloadIdGetWithHttpInfo(archive, id, rotate, scaleH, scaleW, cropX, cropY, cropH, cropW, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -608,7 +608,7 @@ namespace BrameNex.Mediebank.Api
         {
             // Parameters are passed positionally, so their order here must match the WithHttpInfo
             // signature exactly.
-            ApiResponse<SuccessMedias> localVarResponse = MediaV1ArchiveGetWithHttpInfo(archive, limit, offset, sort, query, itemId, city, country, creator, ids, keywords, collections, albums, categories, allCollections, jobId, orientation, searchAfter, origins, fileType, createdMin, createdMax, insideSubscription);
+            ApiResponse<SuccessMedias> localVarResponse = MediaV1ArchiveGetWithHttpInfo(archive, limit, offset, sort, query, itemId, city, country, creator, ids, keywords, collections, albums, categories, allCollections, jobId, orientation, searchAfter, origins, fileType, createdMin, createdMax, insideSubscription, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -1009,7 +1009,7 @@ namespace BrameNex.Mediebank.Api
         public SuccessMedia MediaV1ArchiveIdGet(string archive, string id, int operationIndex = 0)
         {
             // Returns only the deserialized body; it can be null when no exception is produced.
-            ApiResponse<SuccessMedia> localVarResponse = MediaV1ArchiveIdGetWithHttpInfo(archive, id);
+            ApiResponse<SuccessMedia> localVarResponse = MediaV1ArchiveIdGetWithHttpInfo(archive, id, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -1182,7 +1182,7 @@ namespace BrameNex.Mediebank.Api
         public SuccessGatewayResponse MediaV1ArchiveIdPatch(string archive, string id, string headline = default(string), string description = default(string), string altTextAccessibility = default(string), string creator = default(string), int? imageRating = default(int?), List<string> keywords = default(List<string>), string category = default(string), string country = default(string), string city = default(string), string creditLine = default(string), string instructions = default(string), string jobId = default(string), string imageSupplierImageId = default(string), int operationIndex = 0)
         {
             // Positional forwarding: the order must match the WithHttpInfo signature.
-            ApiResponse<SuccessGatewayResponse> localVarResponse = MediaV1ArchiveIdPatchWithHttpInfo(archive, id, headline, description, altTextAccessibility, creator, imageRating, keywords, category, country, city, creditLine, instructions, jobId, imageSupplierImageId);
+            ApiResponse<SuccessGatewayResponse> localVarResponse = MediaV1ArchiveIdPatchWithHttpInfo(archive, id, headline, description, altTextAccessibility, creator, imageRating, keywords, category, country, city, creditLine, instructions, jobId, imageSupplierImageId, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -1498,7 +1498,7 @@ namespace BrameNex.Mediebank.Api
         public SuccessGatewayUpload MediaV1ArchiveUploadPost(string archive, int fileSize, System.IO.Stream file, EditMedia data = default(EditMedia), string batchId = default(string), string itemId = default(string), string userEmail = default(string), List<int> collections = default(List<int>), bool? inGallery = default(bool?), int operationIndex = 0)
         {
             // Positional forwarding: the order must match the WithHttpInfo signature.
-            ApiResponse<SuccessGatewayUpload> localVarResponse = MediaV1ArchiveUploadPostWithHttpInfo(archive, fileSize, file, data, batchId, itemId, userEmail, collections, inGallery);
+            ApiResponse<SuccessGatewayUpload> localVarResponse = MediaV1ArchiveUploadPostWithHttpInfo(archive, fileSize, file, data, batchId, itemId, userEmail, collections, inGallery, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -1750,7 +1750,7 @@ namespace BrameNex.Mediebank.Api
         public object MediaV1ArchiveUsageArticlePost(string archive, string id, string articleId, string caption = default(string), string publication = default(string), string cmsId = default(string), string pageNumber = default(string), string timestamp = default(string), string cmsKey = default(string), string cmsUrl = default(string), string publishedUrl = default(string), string publicationKey = default(string), int operationIndex = 0)
         {
             // Positional forwarding: the order must match the WithHttpInfo signature.
-            ApiResponse<object> localVarResponse = MediaV1ArchiveUsageArticlePostWithHttpInfo(archive, id, articleId, caption, publication, cmsId, pageNumber, timestamp, cmsKey, cmsUrl, publishedUrl, publicationKey);
+            ApiResponse<object> localVarResponse = MediaV1ArchiveUsageArticlePostWithHttpInfo(archive, id, articleId, caption, publication, cmsId, pageNumber, timestamp, cmsKey, cmsUrl, publishedUrl, publicationKey, operationIndex);
             return localVarResponse.Data;
         }
 
