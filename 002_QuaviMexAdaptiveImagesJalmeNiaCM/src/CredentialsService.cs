@@ -52,6 +52,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11
                 catch (WebException e)
                 {
                     _logger.Log(Level.Critical, "Error getting client credentials", e);
+                    throw;
                 }
 
                 credentialsObject = JObject.Parse(utfString);

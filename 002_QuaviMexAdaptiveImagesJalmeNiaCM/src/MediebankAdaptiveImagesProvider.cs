@@ -137,9 +137,8 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11
 		/// <returns>Image provider selection</returns>
 		private static IEnumerable<IImageProviderAsset> ProcessSearchResults(ImageList result)
 		{
-			// Select is lazy, so mapping errors surface when the caller enumerates, outside this
-			// method's try.
-			return result.Media.Select(GetImageData);
+			// The list is built here, so mapping errors surface inside Search's try.
+			return result.Media.Select(GetImageData).ToList();
 		}
 
 		/// <summary>

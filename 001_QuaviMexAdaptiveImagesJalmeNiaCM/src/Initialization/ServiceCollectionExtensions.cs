@@ -65,7 +65,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12.Initialization
             }
             catch(Exception e)
             {
-                _logger.Warning("RALROVAN Mediebank adapter for Adaptive Images was not initialized. Check configuration", e.Message);
+                _logger.Warning("RALROVAN Mediebank adapter for Adaptive Images was not initialized. Check configuration", e);
 
             }
 

@@ -139,11 +139,10 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11.Cloudflare
 
         private ImageRenderSettings SetFileName(ImageRenderSettings cloudflareOriginalRenderSettings)
         {
-            // Throws when the metadata lookup returns no data or no file, because the result is
-            // dereferenced directly.
+            // The file name stays null when the metadata lookup returns no data or no file.
             var mediebankService = ServiceLocator.Current.GetInstance<IMediebankService>();
             var image = mediebankService.GetMetaData(cloudflareOriginalRenderSettings.Image.Id);
-            cloudflareOriginalRenderSettings.Image.Filename = image.Data.File.OriginalFilename;
+            cloudflareOriginalRenderSettings.Image.Filename = image?.Data?.File?.OriginalFilename;
 
             _logger.Information($"Fetching filename from API for image {cloudflareOriginalRenderSettings.Image.Id}");
 
