@@ -73,8 +73,16 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12.Tests
         [Fact]
         public void DownloadGivesBytesAndMimeType()
         {
-            var data = new Host().Provider.Download("mb-1001-mb");
-            Assert.Equal(("image/jpeg", 346), (data.MimeType, data.Bytes.Length));
+            EPiServer.Logging.LogManager.MinimumLevel = EPiServer.Logging.Level.Debug;
+            try
+            {
+                var data = new Host().Provider.Download("mb-1001-mb");
+                Assert.Equal(("image/jpeg", 346), (data.MimeType, data.Bytes.Length));
+            }
+            finally
+            {
+                EPiServer.Logging.LogManager.MinimumLevel = EPiServer.Logging.Level.Warning;
+            }
         }
 
         [Fact]

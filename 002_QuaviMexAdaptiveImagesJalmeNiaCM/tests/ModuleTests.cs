@@ -14,7 +14,12 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11.Tests
         [Fact]
         public void ServicesAreRegisteredOnlyWithCredentials()
         {
-            using (var host = new Host()) Assert.NotNull(host.Get<IMediebankService>());
+            using (var host = new Host())
+            {
+                Assert.NotNull(host.Get<IMediebankService>());
+                Assert.NotNull(host.Get<BrameNex.Mediebank.Client.IAsynchronousClient>());
+                Assert.NotNull(host.Get<BrameNex.Mediebank.Client.ISynchronousClient>());
+            }
             var missing = Assert.ThrowsAny<System.Exception>(() => new Host(new Dictionary<string, string> { ["mediebank.ClientSecret"] = null }));
             Assert.Equal("QuaviMexMediebankException", missing.GetType().Name);
         }
@@ -53,6 +58,9 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11.Tests
             var asset = host.Provider.Get("ntb-2002-ntb");
             Assert.Equal(("Forest trail", "forest-trail.jpg", 48, 32), (asset.Name, asset.Filename, asset.Width, asset.Height));
             Assert.Null(host.Provider.Get("ntb-9999-ntb"));
+            var description = host.Provider.Get("mb-1003-mb").Description;
+            Assert.Contains("festival&#39;s first night", description);
+            Assert.Contains(">(&#197;pne i bildebank)</a>", description);
         }
 
         [Fact]
@@ -108,6 +116,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11.Tests
         {
             Assert.Equal("https://www.example.com/cdn-cgi/image/f=auto,trim=2;8;2;4,w=24,sharpen=0/https://images.example.com/adaptive-images/RALROVAN/mb-1001-mb/photo.jpg?",
                 Url(48, 32, new CropSettings { Left = 4, Top = 2, Right = 40, Bottom = 30, Width = 36, Height = 28 }, 24));
+            Assert.Contains("trim=400;800;400;800,", Url(15000, 10000, new CropSettings { Left = 1000, Top = 500, Right = 14000, Bottom = 9500, Width = 13000, Height = 9000 }, 800));
         }
 
         [Fact]
