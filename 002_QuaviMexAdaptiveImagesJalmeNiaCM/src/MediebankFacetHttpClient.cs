@@ -16,11 +16,11 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11 {
 
 		private readonly ApiClient _apiClient;
 
-		private readonly IAccessTokenManager _accesstokenManager;
+		private readonly IAccessTokenManager _accessTokenManager;
 
 		public MediebankFacetHttpClient(ApiClient apiClient, IAccessTokenManager accessTokenManager) {
 			this._apiClient = apiClient;
-			this._accesstokenManager = accessTokenManager;
+			this._accessTokenManager = accessTokenManager;
 		}
 
 		/// <summary>
@@ -80,7 +80,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11 {
 			// A fresh FacetsApi per call picks up the current access token; unlike the media
 			// client, failures here are not wrapped.
 			var config = new Configuration();
-			var accessToken = _accesstokenManager.GetAccessToken();
+			var accessToken = _accessTokenManager.GetAccessToken();
 			config.AccessToken = accessToken;
 
 			var apiClient = new FacetsApi(config)
