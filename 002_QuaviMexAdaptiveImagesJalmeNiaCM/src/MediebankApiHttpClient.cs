@@ -61,8 +61,8 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11
 			if (parameters.HasKeys()) {
 				foreach (string key in parameters.AllKeys) {
 					if (key.Equals("archive")) { archive = parameters.Get("archive"); }
-					if (key.Equals("limit") && int.TryParse(parameters.Get("limit"), out int parsed)) { limit = parsed; }
-					if (key.Equals("offset") && int.TryParse(parameters.Get("offset"), out int parses)) { offset = parses; }
+					if (key.Equals("limit") && int.TryParse(parameters.Get("limit"), out int parsedLimit)) { limit = parsedLimit; }
+					if (key.Equals("offset") && int.TryParse(parameters.Get("offset"), out int parsedOffset)) { offset = parsedOffset; }
 
 					if (key.Equals("orientation")) { orientation = parameters.Get("orientation"); }
 

@@ -45,13 +45,13 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11 {
 					{
 						archive = parameters.Get("archive");
 					}
-					if (key.Equals("limit") && int.TryParse(parameters.Get("limit"), out int parsed))
+					if (key.Equals("limit") && int.TryParse(parameters.Get("limit"), out int parsedLimit))
 					{
-						limit = parsed;
+						limit = parsedLimit;
 					}
-					if (key.Equals("offset") && int.TryParse(parameters.Get("offset"), out int parses))
+					if (key.Equals("offset") && int.TryParse(parameters.Get("offset"), out int parsedOffset))
 					{
-						offset = parses;
+						offset = parsedOffset;
 					}
 					if (key.Equals("sort"))
 					{
