@@ -46,8 +46,8 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11
                 JObject credentialsObject;
                 try
                 {
-                    var respons = client.UploadValues(url, "POST", values);
-                    utfString = System.Text.Encoding.UTF8.GetString(respons);
+                    var response = client.UploadValues(url, "POST", values);
+                    utfString = System.Text.Encoding.UTF8.GetString(response);
                 }
                 catch (WebException e)
                 {
