@@ -114,8 +114,8 @@ public class AddAltTextInitialization : IInitializableModule
             // Existing text is never overwritten; only null or whitespace alt text is filled.
             if (String.IsNullOrWhiteSpace(singleImage.AlternateText))
             {
-                var image = _mediebankService.Service.GetMetaData(singleImage.Id);
-                var alternateText = image.Data.AltTextAccessibility;
+                var metadata = _mediebankService.Service.GetMetaData(singleImage.Id);
+                var alternateText = metadata.Data.AltTextAccessibility;
                 if (!String.IsNullOrWhiteSpace(alternateText))
                 {
                     _log.Information($"Setting alternate text {alternateText} for image {singleImage.Id}");
@@ -131,8 +131,8 @@ public class AddAltTextInitialization : IInitializableModule
                     {
                         // For a standalone property, the text is set on the image read back from
                         // the content property by name.
-                        SingleImage image1 = (SingleImage)e.Content.Property[property.Name].Value;
-                        image1.AlternateText = alternateText;
+                        SingleImage image = (SingleImage)e.Content.Property[property.Name].Value;
+                        image.AlternateText = alternateText;
                     }
                 }
             }
