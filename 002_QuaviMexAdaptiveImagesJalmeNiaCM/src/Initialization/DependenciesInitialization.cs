@@ -84,8 +84,8 @@ internal class DependenciesInitialization : IConfigurableModule, IInitializableM
         // Reads the options from the service locator at call time, so it relies on the container
         // already holding the MediebankOptions singleton registered above. new Uri throws if
         // BaseAddress is null or not an absolute address.
-        var mediebankConfigProvider = ServiceLocator.Current.GetInstance<MediebankOptions>();
-        client.BaseAddress = new Uri(mediebankConfigProvider.BaseAddress);
+        var mediebankOptions = ServiceLocator.Current.GetInstance<MediebankOptions>();
+        client.BaseAddress = new Uri(mediebankOptions.BaseAddress);
 
         return client;
     }
