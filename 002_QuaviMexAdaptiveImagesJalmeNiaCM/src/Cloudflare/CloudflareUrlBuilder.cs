@@ -53,7 +53,7 @@ public class CloudflareUrlBuilder(CloudflareSettings settings) : IAdaptiveImageU
             options.Add($"q={quality}");
         }
 
-        var cloudflareOriginalRenderSettings = CloudflareOriginalImageSettings.Create(renderSettings, this._settings);
+        var cloudflareImageSettings = CloudflareOriginalImageSettings.Create(renderSettings, this._settings);
 
         var cdnIsCropping = false;
         if (renderSettings.Cropped)
@@ -63,14 +63,14 @@ public class CloudflareUrlBuilder(CloudflareSettings settings) : IAdaptiveImageU
             // CropHeight with automatic gravity.
             if (renderSettings.Cropping.HasExplicitCoordinates())
             {
-                options.Add($"trim={cloudflareOriginalRenderSettings.TrimTop};{cloudflareOriginalRenderSettings.TrimRight};{cloudflareOriginalRenderSettings.TrimBottom};{cloudflareOriginalRenderSettings.TrimLeft}");
+                options.Add($"trim={cloudflareImageSettings.TrimTop};{cloudflareImageSettings.TrimRight};{cloudflareImageSettings.TrimBottom};{cloudflareImageSettings.TrimLeft}");
             }
             else
             {
                 cdnIsCropping = true;
                 options.Add("fit=cover");
-                options.Add($"w={cloudflareOriginalRenderSettings.CropWidth}");
-                options.Add($"h={cloudflareOriginalRenderSettings.CropHeight}");
+                options.Add($"w={cloudflareImageSettings.CropWidth}");
+                options.Add($"h={cloudflareImageSettings.CropHeight}");
                 options.Add(@"g=auto");
             }
         }
@@ -92,10 +92,10 @@ public class CloudflareUrlBuilder(CloudflareSettings settings) : IAdaptiveImageU
         urlSettings = urlSettings.ResetCropping();
 
         // When the limits shrank the original, the origin path asks for that smaller size.
-        if (cloudflareOriginalRenderSettings.Scaled)
+        if (cloudflareImageSettings.Scaled)
         {
-            urlSettings.ResizeToWidth(cloudflareOriginalRenderSettings.Width);
-            urlSettings.ResizeToHeight(cloudflareOriginalRenderSettings.Height);
+            urlSettings.ResizeToWidth(cloudflareImageSettings.Width);
+            urlSettings.ResizeToHeight(cloudflareImageSettings.Height);
         }
         
         if (urlSettings.Image.Filename == null)
