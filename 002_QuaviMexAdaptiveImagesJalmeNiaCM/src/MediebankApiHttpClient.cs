@@ -30,7 +30,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11
 		/// value throws.
 		/// </summary>
 		public ApiResponse<SuccessMedias> GetMedia(NameValueCollection parameters) {
-			var apiClient = this.GetApiClient();
+			var mediaApi = this.GetApiClient();
 
 			int limit=10;
 			int offset=0;
@@ -83,7 +83,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11
 				sort = "uploaded:desc";
 			}
 
-			return apiClient.MediaV1ArchiveGetWithHttpInfo(
+			return mediaApi.MediaV1ArchiveGetWithHttpInfo(
 					archive,
 					limit,
 					offset,
@@ -145,13 +145,13 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11
 				var accessToken = _accessTokenManager.GetAccessToken();
 				config.AccessToken = accessToken;
 
-				var apiClient = new MediaApi(config)
+				var mediaApi = new MediaApi(config)
 				{
 					AsynchronousClient = _apiClient,
 					Client = _apiClient
 				};
 
-				return apiClient;
+				return mediaApi;
 			}
 			catch (Exception ex) {
 				_logger.Error("Failed to get ApiClient", ex);

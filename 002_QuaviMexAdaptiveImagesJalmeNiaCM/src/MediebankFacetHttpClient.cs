@@ -83,13 +83,13 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11 {
 			var accessToken = _accessTokenManager.GetAccessToken();
 			config.AccessToken = accessToken;
 
-			var apiClient = new FacetsApi(config)
+			var facetApi = new FacetsApi(config)
 			{
 				AsynchronousClient = _apiClient,
 				Client = _apiClient
 			};
 
-			return apiClient;
+			return facetApi;
 		}
 	}
 }
