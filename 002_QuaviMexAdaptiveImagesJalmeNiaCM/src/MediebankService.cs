@@ -132,10 +132,10 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11 {
 				return null;
 			}
 
-			var imagearray = imageId.Split(new char[] { '-' });
+			var idParts = imageId.Split(new char[] { '-' });
 			// Only the last '-' separates the archive, so ids that contain dashes stay whole:
 			// "a-b-c-mb" gives id "a-b-c" and archive "mb".
-			var imagetosend = new Image { Archive = imagearray[imagearray.Length - 1] };
+			var imagetosend = new Image { Archive = idParts[idParts.Length - 1] };
 			var archiveSuffix = "-" + imagetosend.Archive;
 			// An id without '-' keeps itself as id and also as archive, since the suffix check
 			// fails.
