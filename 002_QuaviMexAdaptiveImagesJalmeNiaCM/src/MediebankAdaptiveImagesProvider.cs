@@ -117,7 +117,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11
 
 				// The picker's page is 1-based and the service page is 0-based: page 3 with size
 				// 10 becomes offset 20.
-				var result = _mediebankService.ListImages(pageNumber: ((searchResultPage ?? 1) - 1), pageSize: 10, searchText: criteria, category: categoryValue, albums: albumValue, archive: archive,orientation:orientation); ;
+				var result = _mediebankService.ListImages(pageNumber: ((searchResultPage ?? 1) - 1), pageSize: 10, searchText: criteria, category: categoryValue, albums: albumValue, archive: archive,orientation:orientation);
 
 				return ProcessSearchResults(result);
 			}

@@ -53,7 +53,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11 {
 				if (response.StatusCode != HttpStatusCode.OK)
 				{
 					_logger.Error("Error downloading image http status: '{0}', message: {1}, content: {2}"
-						, response.StatusCode, response.ErrorText, response.Content); ;
+						, response.StatusCode, response.ErrorText, response.Content);
 					throw new Exception($"Could not download  image");
 				}
 
