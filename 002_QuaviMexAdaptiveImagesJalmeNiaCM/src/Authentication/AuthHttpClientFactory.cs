@@ -9,8 +9,7 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS11.Authentication
         /// </summary>
         public HttpClient CreateClient()
         {
-            HttpClient httpClient = new HttpClient();
-            return httpClient;
+            return new HttpClient();
         }
     }
 }
