@@ -33,7 +33,7 @@ public class MediebankProviderInitialization : IInitializableModule
     public void Uninitialize(InitializationEngine context)
     {
         // Removes the provider registered under the name "RALROVAN", whatever the enabled flag is.
-        ImageProviderFactory.Instance.Remove("RALROVAN");
+        ImageProviderFactory.Instance.Remove(MediebankAdaptiveImagesProvider.RALROVANProviderMediebank);
     }
 
     public void Initialize(InitializationEngine context)
