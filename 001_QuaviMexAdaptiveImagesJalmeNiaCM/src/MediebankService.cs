@@ -198,20 +198,20 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12
                 archive, orientation);
 
             _logger.Debug("search parameters {0}", parameters);
-            var meduaData = _apiClient.GetMedia(parameters);
-            _logger.Debug("status" + meduaData.StatusCode.ToString());
-            if (meduaData.StatusCode != HttpStatusCode.OK)
+            var mediaData = _apiClient.GetMedia(parameters);
+            _logger.Debug("status" + mediaData.StatusCode.ToString());
+            if (mediaData.StatusCode != HttpStatusCode.OK)
             {
-                _logger.Error("Error getting images status:{0} error: {1}", meduaData.StatusCode, meduaData.ErrorText);
+                _logger.Error("Error getting images status:{0} error: {1}", mediaData.StatusCode, mediaData.ErrorText);
                 throw new QuaviMexMediebankException("Error getting images");
             }
-            IList<BrameNex.Mediebank.Model.Media> provider = meduaData.Data.Data;
+            IList<BrameNex.Mediebank.Model.Media> media = mediaData.Data.Data;
             var result = new ImageList
             {
-                TotalCount = meduaData.Data.Page.Count,
-                Media = provider.ToArray()
+                TotalCount = mediaData.Data.Page.Count,
+                Media = media.ToArray()
             };
-            _logger.Debug("Got {0} images", provider.Count);
+            _logger.Debug("Got {0} images", media.Count);
             return result;
         }
 
