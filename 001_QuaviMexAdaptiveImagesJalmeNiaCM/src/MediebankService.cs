@@ -274,12 +274,12 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12
         /// value whose Id joins the facet name and value with a colon. A facet named n with value v
         /// gives "n:v", the same shape as the orientation ids.
         /// </summary>
-        private IList<IImageProviderOption> GetImageFacetProviderOptions(Facet facets)
+        private IList<IImageProviderOption> GetImageFacetProviderOptions(Facet facet)
         {
-            var facetList = facets.Values.Select(facet => new ImageProviderOption
+            var facetList = facet.Values.Select(facetValue => new ImageProviderOption
             {
-                DisplayName = facet.Label,
-                Id = facets.Name + ":" + facet.Value,
+                DisplayName = facetValue.Label,
+                Id = facet.Name + ":" + facetValue.Value,
                 Capabilities = ImageProviderOptionCapability.CanListImages | ImageProviderOptionCapability.CanSearchImages,
                 SearchResultPageSize = 10
             });
@@ -288,8 +288,8 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12
             {
                 new ImageProviderOption
                 {
-                    DisplayName = "All " + facets.Label,
-                    Id = "all " + facets.Label,
+                    DisplayName = "All " + facet.Label,
+                    Id = "all " + facet.Label,
                     Capabilities = ImageProviderOptionCapability.CanListImages | ImageProviderOptionCapability.CanSearchImages,
                     SearchResultPageSize = 10
                 }
