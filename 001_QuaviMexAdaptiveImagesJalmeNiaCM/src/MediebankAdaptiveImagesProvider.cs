@@ -47,12 +47,11 @@ public class MediebankAdaptiveImagesProvider : IImageProvider
 		try
 		{
 			Image image = _mediebankService.DownloadImage(id);
-			ImageProviderAssetData imageProviderAssetData = new ImageProviderAssetData
+			return new ImageProviderAssetData
 			{
 				MimeType = image.MimeType,
 				Bytes = image.Data
 			};
-			return imageProviderAssetData;
 		}
 		catch (AggregateException ex)
 		{
