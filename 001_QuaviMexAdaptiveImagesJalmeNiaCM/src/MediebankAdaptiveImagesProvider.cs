@@ -61,10 +61,10 @@ public class MediebankAdaptiveImagesProvider : IImageProvider
 			_logger.Error("AggregateError downloading " + id, ex);
 			throw new QuaviMexMediebankException("Error downloading " + id, ex);
 		}
-		catch (Exception ex2)
+		catch (Exception ex)
 		{
-			_logger.Error("Error downloading " + id, ex2);
-			throw new QuaviMexMediebankException("Error downloading " + id, ex2);
+			_logger.Error("Error downloading " + id, ex);
+			throw new QuaviMexMediebankException("Error downloading " + id, ex);
 		}
 	}
 
@@ -104,10 +104,10 @@ public class MediebankAdaptiveImagesProvider : IImageProvider
 			_logger.Error("AggregateError searching " + criteria, ex);
 			throw new QuaviMexMediebankException("Error searching " + criteria, ex);
 		}
-		catch (Exception ex2)
+		catch (Exception ex)
 		{
-			_logger.Error("Error searching " + criteria, ex2);
-			throw new QuaviMexMediebankException("Error searching " + criteria, ex2);
+			_logger.Error("Error searching " + criteria, ex);
+			throw new QuaviMexMediebankException("Error searching " + criteria, ex);
 		}
 	}
 
