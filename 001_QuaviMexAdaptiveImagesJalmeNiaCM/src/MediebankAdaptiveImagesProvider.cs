@@ -162,7 +162,7 @@ public class MediebankAdaptiveImagesProvider : IImageProvider
 		// Matches any option whose Id contains "<field>:", so "categories:sport" yields "sport".
 		// SingleOrDefault throws if two options match the same field, and Search then wraps that
 		// exception.
-		IImageProviderOption imageProviderOption = options.SingleOrDefault((IImageProviderOption option) => option.Id.Contains(fieldname + ":"));
+		IImageProviderOption imageProviderOption = options.SingleOrDefault(option => option.Id.Contains(fieldname + ":"));
 		if (imageProviderOption != null)
 		{
 			return imageProviderOption.Id.Replace(fieldname + ":", "");
