@@ -25,7 +25,7 @@ public class MediebankAdaptiveImagesProvider : IImageProvider
 
 	private static readonly ILogger _logger = LogManager.GetLogger();
 
-	public string Name => "RALROVAN";
+	public string Name => RALROVANProviderMediebank;
 
 	public string DisplayName => "RALROVAN";
 
@@ -138,7 +138,7 @@ public class MediebankAdaptiveImagesProvider : IImageProvider
 
 	private static string GetProviderName()
 	{
-		return "RALROVAN";
+		return RALROVANProviderMediebank;
 	}
 
 	private static void GetSearchOptions(IEnumerable<IImageProviderOption> options, out string archive, out string categoryValue, out string albumValue, out string orientation)
