@@ -71,11 +71,11 @@ public class MediebankApiHttpClient : IMediebankApiHttpClient
 		bool insideSubscription = false;
 		if (parameters.HasKeys())
 		{
-			foreach (string allKey in parameters.AllKeys)
+			foreach (string key in parameters.AllKeys)
 			{
 				// Keys are matched case-sensitively against the exact names below, and any other
 				// key, or a differently cased one, is ignored.
-				switch (allKey)
+				switch (key)
 				{
 				case "archive":
 					archive = parameters.Get("archive");

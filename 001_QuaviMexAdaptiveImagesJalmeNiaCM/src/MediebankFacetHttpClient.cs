@@ -42,9 +42,9 @@ public class MediebankFacetHttpClient : IMediebankFacetHttpClient
 		// its default. Sort stays null when absent, and no default order is applied.
 		if (parameters.HasKeys())
 		{
-			foreach (string allKey in parameters.AllKeys)
+			foreach (string key in parameters.AllKeys)
 			{
-				switch (allKey)
+				switch (key)
 				{
 				case "archive":
 					archive = parameters.Get("archive");
