@@ -33,12 +33,12 @@ public class MediebankApiHttpClient : IMediebankApiHttpClient
 
 	public ApiResponse<SuccessMedias> GetMedia(NameValueCollection parameters)
 	{
-		MediaApi apiClient = GetApiClient();
+		MediaApi mediaApi = GetApiClient();
 		// The tuple order must match the generated method's parameter order exactly. Both are
 		// positional and several neighbouring arguments share a type, so a swap would still
 		// compile.
 		var (archive, limit, offset, sort, query, source, name, format, mediaType, searchablefields, collections, timeInterval, albums, categories, paging, links, orientation, rotation, flipped, width, height, crop, insideSubscription, cropAspectRatios) = GetMediaParameters(parameters);
-		return apiClient.MediaV1ArchiveGetWithHttpInfo(archive, limit, offset, sort, query, source, name, format, mediaType, searchablefields, collections, timeInterval, albums, categories, paging, links, orientation, rotation, flipped, width, height, crop, insideSubscription, cropAspectRatios);
+		return mediaApi.MediaV1ArchiveGetWithHttpInfo(archive, limit, offset, sort, query, source, name, format, mediaType, searchablefields, collections, timeInterval, albums, categories, paging, links, orientation, rotation, flipped, width, height, crop, insideSubscription, cropAspectRatios);
 	}
 
 	private (string archive, int limit, int offset, string sort, string query, string source, string name, string format, string mediaType, List<string> searchablefields, List<string> collections, List<int> timeInterval, List<int> albums, List<string> categories, bool? paging, string links, string orientation, List<string> rotation, List<string> flipped, string width, string height, string crop, bool insideSubscription, int cropAspectRatios) GetMediaParameters(NameValueCollection parameters)
@@ -135,15 +135,15 @@ public class MediebankApiHttpClient : IMediebankApiHttpClient
 
 	public ApiResponse<Stream> DownloadImage(Image image)
 	{
-		MediaApi apiClient = GetApiClient();
+		MediaApi mediaApi = GetApiClient();
 		// Archive and id are both taken from the Image, so the caller must fill in both.
-		return apiClient.MediaV1ArchiveDownloadIdGetWithHttpInfo(image.Archive, image.Id);
+		return mediaApi.MediaV1ArchiveDownloadIdGetWithHttpInfo(image.Archive, image.Id);
 	}
 
 	public ApiResponse<SuccessMedia> GetMetadata(string id, string archive)
 	{
-		MediaApi apiClient = GetApiClient();
-		return apiClient.MediaV1ArchiveIdGetWithHttpInfo(archive, id);
+		MediaApi mediaApi = GetApiClient();
+		return mediaApi.MediaV1ArchiveIdGetWithHttpInfo(archive, id);
 	}
 
 	/// <summary>
