@@ -50,15 +50,15 @@ public class MediebankFacetHttpClient : IMediebankFacetHttpClient
 					archive = parameters.Get("archive");
 					break;
 				case "limit":
-					if (int.TryParse(parameters.Get("limit"), out var result2))
+					if (int.TryParse(parameters.Get("limit"), out var parsedLimit))
 					{
-						limit = result2;
+						limit = parsedLimit;
 					}
 					break;
 				case "offset":
-					if (int.TryParse(parameters.Get("offset"), out var result))
+					if (int.TryParse(parameters.Get("offset"), out var parsedOffset))
 					{
-						offset = result;
+						offset = parsedOffset;
 					}
 					break;
 				case "sort":
