@@ -13,14 +13,14 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12;
 
 public class MediebankFacetHttpClient : IMediebankFacetHttpClient
 {
-	private readonly IAccessTokenManager _accesstokenManager;
+	private readonly IAccessTokenManager _accessTokenManager;
 
 	private readonly ApiClient _apiClient;
 
 	public MediebankFacetHttpClient(ApiClient apiClient, IAccessTokenManager accessTokenManager)
 	{
 		_apiClient = apiClient;
-		_accesstokenManager = accessTokenManager;
+		_accessTokenManager = accessTokenManager;
 	}
 
 	public ApiResponse<SuccessFacets> GetFacets(NameValueCollection parameters)
@@ -78,7 +78,7 @@ public class MediebankFacetHttpClient : IMediebankFacetHttpClient
 		// Errors from the token manager propagate as thrown, without logging or wrapping.
 		Configuration configuration = new Configuration
 		{
-			AccessToken = _accesstokenManager.GetAccessToken()
+			AccessToken = _accessTokenManager.GetAccessToken()
 		};
 		FacetsApi facetsApi = new FacetsApi(configuration);
 		facetsApi.AsynchronousClient = _apiClient;
