@@ -27,8 +27,7 @@ public class MediebankFacetHttpClient : IMediebankFacetHttpClient
 	{
 		FacetsApi facetClient = GetFacetClient();
 		var (archive, limit, offset, sort, query) = ExtractParameters(parameters);
-		ApiResponse<SuccessFacets> result = facetClient.MediaV1ArchiveFacetsGetWithHttpInfo(archive, limit, offset, sort, query);
-		return result;
+		return facetClient.MediaV1ArchiveFacetsGetWithHttpInfo(archive, limit, offset, sort, query);
 	}
 
 	private (string archive, int limit, int offset, string sort, string query) ExtractParameters(NameValueCollection parameters)
