@@ -69,7 +69,7 @@ public class MediebankFacetHttpClient : IMediebankFacetHttpClient
 				}
 			}
 		}
-		return (archive: archive, limit: limit, offset: offset, sort: sort, query: query);
+		return (archive, limit, offset, sort, query);
 	}
 
 	private FacetsApi GetFacetClient()
