@@ -45,8 +45,8 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12.Extensions
             StringBuilder sb = new StringBuilder();
             // If both name and link are absent, only a space remains, which is blank, so the
             // result is empty.
-            var photo = WebUtility.HtmlEncode(result?.File.OriginalFilename) +" " + result?.Links?.PreviewPage?.AsHtmlUrl("(Open in RALROVAN Media bank)");
-            sb.AppendLineIfNotNullOrWhitespace("",photo);
+            var fileNameWithUrl = WebUtility.HtmlEncode(result?.File.OriginalFilename) +" " + result?.Links?.PreviewPage?.AsHtmlUrl("(Open in RALROVAN Media bank)");
+            sb.AppendLineIfNotNullOrWhitespace("",fileNameWithUrl);
             return sb.ToStringWithoutTrailingNewLine();
         }
 
