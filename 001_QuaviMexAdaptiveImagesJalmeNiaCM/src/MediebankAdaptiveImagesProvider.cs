@@ -25,7 +25,7 @@ public class MediebankAdaptiveImagesProvider : IImageProvider
 
 	private static readonly ILogger _logger = LogManager.GetLogger();
 
-	public string Name => "RALROVAN";
+	public string Name => RALROVANProviderMediebank;
 
 	public string DisplayName => "RALROVAN";
 
@@ -47,12 +47,11 @@ public class MediebankAdaptiveImagesProvider : IImageProvider
 		try
 		{
 			Image image = _mediebankService.DownloadImage(id);
-			ImageProviderAssetData imageProviderAssetData = new ImageProviderAssetData
+			return new ImageProviderAssetData
 			{
 				MimeType = image.MimeType,
 				Bytes = image.Data
 			};
-			return imageProviderAssetData;
 		}
 		catch (AggregateException ex)
 		{
@@ -62,10 +61,10 @@ public class MediebankAdaptiveImagesProvider : IImageProvider
 			_logger.Error("AggregateError downloading " + id, ex);
 			throw new QuaviMexMediebankException("Error downloading " + id, ex);
 		}
-		catch (Exception ex2)
+		catch (Exception ex)
 		{
-			_logger.Error("Error downloading " + id, ex2);
-			throw new QuaviMexMediebankException("Error downloading " + id, ex2);
+			_logger.Error("Error downloading " + id, ex);
+			throw new QuaviMexMediebankException("Error downloading " + id, ex);
 		}
 	}
 
@@ -105,10 +104,10 @@ public class MediebankAdaptiveImagesProvider : IImageProvider
 			_logger.Error("AggregateError searching " + criteria, ex);
 			throw new QuaviMexMediebankException("Error searching " + criteria, ex);
 		}
-		catch (Exception ex2)
+		catch (Exception ex)
 		{
-			_logger.Error("Error searching " + criteria, ex2);
-			throw new QuaviMexMediebankException("Error searching " + criteria, ex2);
+			_logger.Error("Error searching " + criteria, ex);
+			throw new QuaviMexMediebankException("Error searching " + criteria, ex);
 		}
 	}
 
@@ -139,7 +138,7 @@ public class MediebankAdaptiveImagesProvider : IImageProvider
 
 	private static string GetProviderName()
 	{
-		return "RALROVAN";
+		return RALROVANProviderMediebank;
 	}
 
 	private static void GetSearchOptions(IEnumerable<IImageProviderOption> options, out string archive, out string categoryValue, out string albumValue, out string orientation)
@@ -163,7 +162,7 @@ public class MediebankAdaptiveImagesProvider : IImageProvider
 		// Matches any option whose Id contains "<field>:", so "categories:sport" yields "sport".
 		// SingleOrDefault throws if two options match the same field, and Search then wraps that
 		// exception.
-		IImageProviderOption imageProviderOption = options.SingleOrDefault((IImageProviderOption option) => option.Id.Contains(fieldname + ":"));
+		IImageProviderOption imageProviderOption = options.SingleOrDefault(option => option.Id.Contains(fieldname + ":"));
 		if (imageProviderOption != null)
 		{
 			return imageProviderOption.Id.Replace(fieldname + ":", "");

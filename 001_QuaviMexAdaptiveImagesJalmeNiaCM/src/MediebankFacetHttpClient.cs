@@ -13,22 +13,21 @@ namespace QuaviMex.AdaptiveImages.JalmeNia.CMS12;
 
 public class MediebankFacetHttpClient : IMediebankFacetHttpClient
 {
-	private readonly IAccessTokenManager _accesstokenManager;
+	private readonly IAccessTokenManager _accessTokenManager;
 
 	private readonly ApiClient _apiClient;
 
 	public MediebankFacetHttpClient(ApiClient apiClient, IAccessTokenManager accessTokenManager)
 	{
 		_apiClient = apiClient;
-		_accesstokenManager = accessTokenManager;
+		_accessTokenManager = accessTokenManager;
 	}
 
 	public ApiResponse<SuccessFacets> GetFacets(NameValueCollection parameters)
 	{
 		FacetsApi facetClient = GetFacetClient();
 		var (archive, limit, offset, sort, query) = ExtractParameters(parameters);
-		ApiResponse<SuccessFacets> result = facetClient.MediaV1ArchiveFacetsGetWithHttpInfo(archive, limit, offset, sort, query);
-		return result;
+		return facetClient.MediaV1ArchiveFacetsGetWithHttpInfo(archive, limit, offset, sort, query);
 	}
 
 	private (string archive, int limit, int offset, string sort, string query) ExtractParameters(NameValueCollection parameters)
@@ -42,23 +41,23 @@ public class MediebankFacetHttpClient : IMediebankFacetHttpClient
 		// its default. Sort stays null when absent, and no default order is applied.
 		if (parameters.HasKeys())
 		{
-			foreach (string allKey in parameters.AllKeys)
+			foreach (string key in parameters.AllKeys)
 			{
-				switch (allKey)
+				switch (key)
 				{
 				case "archive":
 					archive = parameters.Get("archive");
 					break;
 				case "limit":
-					if (int.TryParse(parameters.Get("limit"), out var result2))
+					if (int.TryParse(parameters.Get("limit"), out var parsedLimit))
 					{
-						limit = result2;
+						limit = parsedLimit;
 					}
 					break;
 				case "offset":
-					if (int.TryParse(parameters.Get("offset"), out var result))
+					if (int.TryParse(parameters.Get("offset"), out var parsedOffset))
 					{
-						offset = result;
+						offset = parsedOffset;
 					}
 					break;
 				case "sort":
@@ -70,7 +69,7 @@ public class MediebankFacetHttpClient : IMediebankFacetHttpClient
 				}
 			}
 		}
-		return (archive: archive, limit: limit, offset: offset, sort: sort, query: query);
+		return (archive, limit, offset, sort, query);
 	}
 
 	private FacetsApi GetFacetClient()
@@ -78,7 +77,7 @@ public class MediebankFacetHttpClient : IMediebankFacetHttpClient
 		// Errors from the token manager propagate as thrown, without logging or wrapping.
 		Configuration configuration = new Configuration
 		{
-			AccessToken = _accesstokenManager.GetAccessToken()
+			AccessToken = _accessTokenManager.GetAccessToken()
 		};
 		FacetsApi facetsApi = new FacetsApi(configuration);
 		facetsApi.AsynchronousClient = _apiClient;
